@@ -32,6 +32,21 @@ namespace BelneLia.Components.Utilities {
       }
       
       /// <summary>
+      /// Create a message in the message log with the given type and
+      /// message. The message itself is thrown away; only its type is counted.
+      /// </summary>
+      /// <param name="messageType">Type of the message.</param>
+      /// <param name="message">The message.</param>
+      public void Add(MessageLogType messageType, string message) {
+        // Clear is a command, not a message: it resets the counts and counts nothing.
+        if (messageType == MessageLogType.Clear) {
+          Clear();
+          return;
+        }
+        messageCount[(int)messageType]++;
+      }
+
+      /// <summary>
       /// Create a message in the message log of type Begin with the given title.
      /// </summary>
       /// <param name="title">The message to be associated with the message type.</param>
