@@ -184,7 +184,7 @@ namespace BelneLia.Components.Utilities {
                   level++; } 
                 break;
               // An End with no open Begin is ignored, keeping the closing tags balanced.
-              case MessageLogType.End : if (level > 0) {level--; result.Append("</li></ul>\r\n");} break;
+              case MessageLogType.End : if (level > 0) {level--; result.Append("</ul></li>\r\n");} break;
               case MessageLogType.Note : { result.AppendFormat("<li>{0}</li>\r\n", escapedMessage.ToString()); } break;
               case MessageLogType.Warning : { result.AppendFormat("<li><font color=\"blue\">{0}</font></li>\r\n", escapedMessage.ToString()); } break;
               case MessageLogType.Error : { result.AppendFormat("<li><font color=\"red\">{0}</font></li>\r\n", escapedMessage.ToString()); } break;
@@ -194,7 +194,7 @@ namespace BelneLia.Components.Utilities {
         }
 
         // Closes any Begin left open so the list nests properly before the outer tag.
-        while (level > 0) { result.Append("</li></ul>\r\n"); level--;}
+        while (level > 0) { result.Append("</ul></li>\r\n"); level--;}
         
         return result.ToString() + "</ul>\r\n";
       }      

@@ -66,8 +66,8 @@ namespace BelneLia.Components.Utilities.Tests {
       [Fact]
       public void RendersAsHtml() {
         Assert.Equal("<ul>\r\n<li>Load\r\n<ul><li>a &amp; b</li>\r\n<li>Inner\r\n<ul>"
-          + "<li><font color=\"blue\">&lt;w&gt;</font></li>\r\n</li></ul>\r\n"
-          + "<li><font color=\"red\">&quot;e&quot;</font></li>\r\n</li></ul>\r\n"
+          + "<li><font color=\"blue\">&lt;w&gt;</font></li>\r\n</ul></li>\r\n"
+          + "<li><font color=\"red\">&quot;e&quot;</font></li>\r\n</ul></li>\r\n"
           + "<li><font color=\"red\"><b>f</b></font></li>\r\n</ul>\r\n",
           MessageLogSimpleRenderer.RenderAsHTML(Sample()));
       }
@@ -77,7 +77,7 @@ namespace BelneLia.Components.Utilities.Tests {
         MessageLogSimpleCollector log = new MessageLogSimpleCollector();
         log.End();
         log.Begin("Open");
-        Assert.Equal("<ul>\r\n<li>Open\r\n<ul></li></ul>\r\n</ul>\r\n", MessageLogSimpleRenderer.RenderAsHTML(log));
+        Assert.Equal("<ul>\r\n<li>Open\r\n<ul></ul></li>\r\n</ul>\r\n", MessageLogSimpleRenderer.RenderAsHTML(log));
       }
     }
 
