@@ -16,7 +16,7 @@ namespace BelneLia.Components.Utilities {
     /// thrown at it in the best tradition of a sinkhole.
     ///  </para></remarks>
     [GuidAttribute("83977B4F-1334-416c-9744-9A9011DE0058")]
-    public partial class MessageLogSink: IMessageLog {
+    public class MessageLogSink: IMessageLog {
       /// <summary>
       /// One counter per message kind, indexed by the MessageLogType value; Begin through Fatal are
       /// 0 to 5, so Clear (6) has no slot.
